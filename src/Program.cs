@@ -29,10 +29,10 @@ namespace dwnapp
                             for (int i = 1; i < item.Split('\\').Length - 1; i++)
                             {
                                 Directory.CreateDirectory(path + item.Split('\\').ToArray()[i]);
-                                path = path + item.Split('\\').ToArray()[i] + '\\';
+                                path = path + item.Split('\\').ToArray()[i] + Path.DirectorySeparatorChar;
                             }
                         }
-                        client.DownloadFile(@"https://files.example/repository/master" + item, Directory.GetCurrentDirectory() + item);
+                        client.DownloadFile((Environment.GetEnvironmentVariable("DWNAPP_REPOSITORY") ?? @"https://files.example/repository/master") + item, Directory.GetCurrentDirectory() + item);
                         Console.WriteLine("Файл завантажено");
                     }
                 }

@@ -1,0 +1,2 @@
+\readme.txt
+\docs\guide\start.txt
